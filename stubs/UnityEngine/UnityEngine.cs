@@ -74,19 +74,12 @@ namespace UnityEngine
         public Transform parent;
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        private Quaternion localRotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
 
         public Vector3 position
         {
             get { return parent == null ? localPosition : parent.position + localPosition; }
             set { localPosition = parent == null ? value : value - parent.position; }
-        }
-
-        // A zero quaternion counts as no rotation, as in the engine.
-        public Quaternion rotation
-        {
-            get { return localRotation; }
-            set { localRotation = value.Equals(new Quaternion()) ? new Quaternion(0, 0, 0, 1) : value; }
         }
 
         // About z only: the scripts turn nothing else.

@@ -20,7 +20,7 @@ public class ObjectiveResetRotation : MonoBehaviour {
     {
         if (other.tag == "Player" && !triggered)
         {
-            target.rotation = new Quaternion(0, 0, 0, 0);
+            target.rotation = new Quaternion(0, 0, 0, 1);
             triggered = true;
         }
     }
