@@ -29,10 +29,8 @@ public class Player : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        bool coll = true; // to prevent "unreachable code"-warning
-
         float horizontal = Input.GetAxis("Horizontal");
-        if ((horizontal < 0 && leftSide == coll) || (horizontal > 0 && rightSide == coll))
+        if ((horizontal < 0 && leftSide) || (horizontal > 0 && rightSide))
         {
             horizontal = 0;
         }
