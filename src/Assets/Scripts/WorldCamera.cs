@@ -29,7 +29,7 @@ public class WorldCamera : MonoBehaviour {
 
     void FixedUpdate()
     {
-        Vector3 distance = (Vector2)positions[currentPosition].position - (Vector2)transform.position;
+        Vector3 distance = positions[currentPosition].position - (Vector2)transform.position;
         transform.position += distance * moveSpeed;
         float sizeDistance = positions[currentPosition].size - camera.orthographicSize;
         camera.orthographicSize += sizeDistance * scaleSpeed;
